@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is global: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The one shared scene helper: clears the world and the game's shared state, and makes objects as a
+/// scene file would hold them.
+/// </summary>
+static class World
+{
+    public static void Fresh()
+    {
+        Host.Reset();
+        string dir = Path.Combine(Path.GetTempPath(), "adventure-tests");
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+        File.Delete(Path.Combine(dir, "saveFile.dat"));
+        Screen.width = 1920;
+        Screen.height = 1080;
+        PauseMenu.isPaused = false;
+        MenuAnimation.inputActive = true;
+        NPC.queststateR = 0;
+        pick.holding = false;
+    }
+
+    // An object with these components, added in order, as a scene file would hold it.
+    public static GameObject Make(string name, string tag, params Type[] components)
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.SetActive(false);
+        foreach (Type t in components) go.AddComponent(t);
+        go.SetActive(true);
+        return go;
+    }
+}
