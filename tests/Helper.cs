@@ -27,6 +27,23 @@ static class World
         pick.holding = false;
     }
 
+    // The GameData that the menu made, then a room's PlayerInit: the Player, Canvas and PlayerName.
+    public static GameObject Room(string playerName = "Kim")
+    {
+        GameObject data = GameObject.FindGameObjectWithTag("GameData") ?? Make("GameData", "GameData", typeof(GameData));
+        data.GetComponent<GameData>().playerName = playerName;
+        Make("PlayerInit", "Untagged", typeof(PlayerInit));
+        return GameObject.FindGameObjectWithTag("Player");
+    }
+
+    // True when no other object holds this one's tag once it is gone.
+    public static bool Only(GameObject go)
+    {
+        UnityEngine.Object.Destroy(go);
+        Host.Frame();
+        return GameObject.FindGameObjectWithTag(go.tag) == null;
+    }
+
     // An object with these components, added in order, as a scene file would hold it.
     public static GameObject Make(string name, string tag, params Type[] components)
     {
