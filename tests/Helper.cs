@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The one shared scene helper: clears the world and the game's shared state, and makes objects as a
-/// scene file would hold them.
+/// The one shared scene helper: clears the world and the game's shared state, and starts a room; the
+/// start's Scenes makes the objects that a scene file would hold.
 /// </summary>
 static class World
 {
@@ -30,9 +30,9 @@ static class World
     // The GameData that the menu made, then a room's PlayerInit: the Player, Canvas and PlayerName.
     public static GameObject Room(string playerName = "Kim")
     {
-        GameObject data = GameObject.FindGameObjectWithTag("GameData") ?? Make("GameData", "GameData", typeof(GameData));
+        GameObject data = GameObject.FindGameObjectWithTag("GameData") ?? Scenes.Make("GameData", "GameData", null, typeof(GameData));
         data.GetComponent<GameData>().playerName = playerName;
-        Make("PlayerInit", "Untagged", typeof(PlayerInit));
+        Scenes.Make("PlayerInit", "Untagged", null, typeof(PlayerInit), typeof(givenItems));
         return GameObject.FindGameObjectWithTag("Player");
     }
 
@@ -42,15 +42,5 @@ static class World
         UnityEngine.Object.Destroy(go);
         Host.Frame();
         return GameObject.FindGameObjectWithTag(go.tag) == null;
-    }
-
-    // An object with these components, added in order, as a scene file would hold it.
-    public static GameObject Make(string name, string tag, params Type[] components)
-    {
-        var go = new GameObject(name) { tag = tag };
-        go.SetActive(false);
-        foreach (Type t in components) go.AddComponent(t);
-        go.SetActive(true);
-        return go;
     }
 }

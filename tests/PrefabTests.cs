@@ -26,7 +26,7 @@ public class PrefabTests
     {
         World.Fresh();
         GameObject player = World.Room();
-        var radio = World.Make("radio", "Untagged", typeof(AudioSource), typeof(BoxCollider2D), typeof(radioSwitch));
+        var radio = Scenes.Make("radio", "Untagged", null, typeof(AudioSource), typeof(BoxCollider2D), typeof(radioSwitch));
         GameObject music = GameObject.FindGameObjectWithTag("music");
         Assert.True(radio.GetComponent<AudioSource>().isPlaying);
 
@@ -36,7 +36,7 @@ public class PrefabTests
         Assert.Equal("radioOff", player.GetComponent<AudioSource>().clip.name);
         Assert.False(music.GetComponent<music>().musicOn);
 
-        var second = World.Make("radio2", "Untagged", typeof(AudioSource), typeof(radioSwitch));
+        var second = Scenes.Make("radio2", "Untagged", null, typeof(AudioSource), typeof(radioSwitch));
         Assert.False(second.GetComponent<AudioSource>().isPlaying);
         Host.Frame("q");
         Assert.True(radio.GetComponent<AudioSource>().isPlaying && player.GetComponent<AudioSource>().isPlaying);

@@ -9,7 +9,7 @@ public class ScreenTests
     public void TitleLoadsIntroOnAnyKeyOnly()
     {
         World.Fresh();
-        World.Make("Title", "Untagged", typeof(StartGame));
+        Scenes.Make("Title", "Untagged", null, typeof(StartGame));
         Host.Frame();
         Assert.Equal("", SceneManager.GetActiveScene().name);
         Host.Frame("x");
@@ -20,7 +20,7 @@ public class ScreenTests
     public void CanvasScalesByWholeMultiplesAndFollowsTheScreen()
     {
         World.Fresh();
-        var canvas = World.Make("Canvas", "Canvas", typeof(CanvasScaler), typeof(canvas_scale));
+        var canvas = Scenes.Make("Canvas", "Canvas", null, typeof(CanvasScaler), typeof(canvas_scale));
         Assert.Equal(4, canvas.GetComponent<CanvasScaler>().scaleFactor);
         Screen.width = 1366;
         Screen.height = 768;
