@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is global: the tests run one at a time.
@@ -15,6 +17,7 @@ static class World
     public static void Fresh()
     {
         Host.Reset();
+        SceneManager.sceneLoaded += Scenes.Load;
         string dir = Path.Combine(Path.GetTempPath(), "adventure-tests");
         Directory.CreateDirectory(dir);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
@@ -36,11 +39,23 @@ static class World
         return GameObject.FindGameObjectWithTag("Player");
     }
 
-    // True when no other object holds this one's tag once it is gone.
+    // The menu's objects, then this scene loaded as the game loads it, and its first frames run.
+    public static void Load(string scene)
+    {
+        Scenes.Menu();
+        SceneManager.LoadScene(scene);
+        Host.Run(0.1f);
+    }
+
+    public static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+    public static void Click(string button) { GameObject.Find(button).GetComponent<Button>().onClick.Invoke(); }
+
+    // True when no other object of this name is left once it is gone.
     public static bool Only(GameObject go)
     {
         UnityEngine.Object.Destroy(go);
         Host.Frame();
-        return GameObject.FindGameObjectWithTag(go.tag) == null;
+        return GameObject.Find(go.name) == null;
     }
 }
