@@ -126,12 +126,13 @@ public static class Scenes
         return item;
     }
 
-    // A person: talked to with space, given the pocket's item with q.
-    public static GameObject Person(string name, string nametag, Type quest, Type voices)
+    // A person: talked to with space, given the pocket's item with q; voices holds the clips, if any.
+    public static GameObject Person(string name, string nametag, Type quest, Type voices = null)
     {
-        GameObject person = Make(name, "person", null, typeof(Text), typeof(nameTag), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D), voices, quest);
+        Type[] components = { typeof(Text), typeof(nameTag), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D), voices ?? typeof(Animator), quest };
+        GameObject person = Make(name, "person", null, components.Distinct().ToArray());
         person.GetComponent<nameTag>().nametag = nametag;
-        Clips(person.GetComponent(voices));
+        if (voices != null) Clips(person.GetComponent(voices));
         return person;
     }
 }

@@ -14,6 +14,7 @@ public class CameraFollow : MonoBehaviour
         targetPos = transform.position;
     }
     void FixedUpdate() {
+        cameraFollow();
     }
     void cameraFollow()
     {

@@ -28,6 +28,7 @@ static class World
         MenuAnimation.inputActive = true;
         NPC.queststateR = 0;
         pick.holding = false;
+        DoorEntry.insideGardenHouse = false;
     }
 
     // The GameData that the menu made, then a room's PlayerInit: the Player, Canvas and PlayerName.

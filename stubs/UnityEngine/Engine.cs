@@ -19,7 +19,14 @@ namespace UnityEngine
         internal static string sceneToLoad;
         internal static string sceneName = "";
 
-        internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed && g.activeInHierarchy); }
+        // The loaded scene's objects come before those kept across loads, which the engine holds in a
+        // scene of their own.
+        internal static IEnumerable<GameObject> Live()
+        {
+            return objects.Where(g => !g.destroyed && g.activeInHierarchy).OrderBy(g => Root(g).kept);
+        }
+
+        static GameObject Root(GameObject g) { return g.transform.parent == null ? g : Root(g.transform.parent.gameObject); }
 
         // Callbacks are found by name, of any visibility, as the engine does; an exception is written
         // to standard error and the frame goes on.
@@ -167,7 +174,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Running()
         {
-            return Live().ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
+            return objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
                 .Where(b => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy);
         }
 
