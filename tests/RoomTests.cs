@@ -88,7 +88,7 @@ public class RoomTests
         GameObject cat = Scenes.Item("catfetch_white", "Sir Meowington", "", Interactables);
         Scenes.Make("catfetch", "Untagged", null, typeof(catfetch_white_script)).GetComponent<catfetch_white_script>().taylor = new GameObject("taylor");
         GameObject tvBack = Scenes.Item("TV_back", "TV", "", Interactables);
-        GameObject tv = Scenes.Make("TV", "Untagged", null, typeof(TVBack_script));
+        GameObject tv = Scenes.Make("TV", "Untagged", null, typeof(BoxCollider2D), typeof(TVBack_script));
         Host.Frame();
         cat.SetActive(false);
         Host.Frame();
@@ -123,7 +123,7 @@ public class RoomTests
     public void TheKeysRevealTheMedicine()
     {
         Room3();
-        GameObject cabinet = Scenes.Make("cabinet", "Untagged", null, typeof(medicine));
+        GameObject cabinet = Scenes.Make("cabinet", "Untagged", null, typeof(BoxCollider2D), typeof(medicine));
         GameObject viagra = Scenes.Make("viagra", "Untagged", cabinet.transform), colliders = Scenes.Make("colliders", "Untagged", cabinet.transform);
         viagra.SetActive(false);
         Host.Trigger("Enter", player, cabinet);

@@ -78,7 +78,7 @@ public class SaveTests
         Assert.True(Audio.mix.GetFloat("bornsteinMusic", out float bornstein) && bornstein == 0f);
         Assert.Equal("mainTheme", Audio.GetComponent<AudioSource>().clip.name);
 
-        File.WriteAllText(Application.persistentDataPath + "/saveFile.dat", "{\"progress\":5,\"progressR\":12}");
+        File.WriteAllText(Application.persistentDataPath + "/saveFile.dat", "{\"progress\":5,\"progressR\":12,\"given\":[]}");
         World.Click("Load");
         Host.Frame();
         Assert.Equal(5, Data.progress);
