@@ -122,7 +122,7 @@ public class DoorTests
         (player.GetComponent<interact>().progress, player.GetComponent<interact>().progressT) = (progress, progressT);
         Audio.silence.TransitionTo(0);
         Audio.mix.values.Clear();
-        Audio.SendMessage("changeSnapshot", room);
+        Audio.gameObject.SendMessage("changeSnapshot", room);
         Assert.Equal(snapshot, Audio.mix.currentSnapshot.name);
         Assert.Equal(levels, string.Join(" ", Audio.mix.values.OrderBy(v => v.Key).Select(v => v.Key + "=" + v.Value)));
     }

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return $"({x:F2}, {y:F2})"; }
     }
 
     public struct Vector3
@@ -32,7 +31,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0f, 1f);
             return a + (b - a) * t;
         }
-        public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
     }
 
     public struct Quaternion

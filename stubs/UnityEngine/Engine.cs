@@ -26,7 +26,7 @@ namespace UnityEngine
             return objects.Where(g => !g.destroyed && g.activeInHierarchy).OrderBy(g => Root(g).kept);
         }
 
-        static GameObject Root(GameObject g) { return g.transform.parent == null ? g : Root(g.transform.parent.gameObject); }
+        internal static GameObject Root(GameObject g) { return g.transform.parent == null ? g : Root(g.transform.parent.gameObject); }
 
         // Callbacks are found by name, of any visibility, as the engine does; an exception is written
         // to standard error and the frame goes on.

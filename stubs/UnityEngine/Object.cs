@@ -30,9 +30,7 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object o)
         {
             if (!o) return;
-            GameObject go = o is Component c ? c.gameObject : (GameObject)o;
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.kept = true;
+            Engine.Root(o is Component c ? c.gameObject : (GameObject)o).kept = true;
         }
 
         public static Object Instantiate(Object original)
@@ -70,7 +68,8 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-        public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        // Active in the hierarchy: the object and all its parents are active.
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
         public void SetActive(bool value)
@@ -114,7 +113,6 @@ namespace UnityEngine
         public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
