@@ -39,7 +39,7 @@ public class dig : MonoBehaviour {
             dande = false;
         }
             
-        else if(GameObject.Find("dirt (Clone)")){
+        else if(GameObject.Find("dirt(Clone)")){
             
             GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas").GetComponent<canvasstuff>().talkToPerson("dande", "Ms. Leon", "You not diggin another hole in this garden until you cleaned up that mess you left behind, you hear?", "almost");
             GameObject.Find("dande").transform.GetComponent<quest_dande>().sprite("mad");

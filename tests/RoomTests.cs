@@ -28,7 +28,7 @@ public class RoomTests
         Host.Frame("q");
         Assert.True(buried.active);
         Assert.False(spot.GetComponent<BoxCollider2D>().enabled);
-        Assert.NotNull(GameObject.Find("dirt (Clone)"));
+        Assert.NotNull(GameObject.Find("dirt(Clone)"));
         Assert.Equal("dig", player.GetComponent<AudioSource>().clip.name);
     }
 
@@ -39,7 +39,7 @@ public class RoomTests
         Scenes.Person("dande", "Ms. Leon", typeof(quest_dande));
         Pocket.objectname = "shovel";
         Host.Frame("q");
-        Assert.Equal(player.transform.position + new Vector3(.1f, .1f, 0), GameObject.Find("dirt (Clone)").transform.position);
+        Assert.Equal(player.transform.position + new Vector3(.1f, .1f, 0), GameObject.Find("dirt(Clone)").transform.position);
         Assert.True(player.GetComponent<AudioSource>().isPlaying);
         player.GetComponent<AudioSource>().Pause();
         Host.Frame("q");
