@@ -67,7 +67,7 @@ namespace UnityEngine
 
         static bool Serialized(FieldInfo f)
         {
-            return !f.IsStatic && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+            return !f.IsStatic && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
         }
 
         // A new component's serialized strings, lists and arrays start empty, never null.
@@ -146,7 +146,7 @@ namespace UnityEngine
                 return copy;
             }
             // The scripts' own serializable classes are copied, as the engine serializes them.
-            if (value != null && value.GetType().IsDefined(typeof(SerializableAttribute)) && value.GetType().Assembly != typeof(object).Assembly && !(value is Delegate))
+            if (value != null && value.GetType().IsSerializable && value.GetType().Assembly != typeof(object).Assembly && !(value is Delegate))
                 return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
             return value;
         }
