@@ -13,6 +13,15 @@ public class DoorTests
         return GameObject.FindGameObjectWithTag("Player");
     }
 
+    // A room whose player left the scene named.
+    static GameObject Left(string scene)
+    {
+        World.Fresh();
+        GameObject player = World.Room();
+        player.GetComponent<LastScene>().SceneName = scene;
+        return player;
+    }
+
     [Fact]
     public void WalkingIntoADoorLeavesForItsScene()
     {
@@ -44,14 +53,11 @@ public class DoorTests
 
     [Theory]
     [InlineData("start", 1f, 0f, "Room3")]
-    [InlineData("gardendoor", 6f, -1f, "gardendoor")]
     [InlineData("dandeRoom", 0f, -1.5f, "dandeRoom")]
     [InlineData("Room2", -1.74f, -1.7f, "Room2")]
     public void TheDoormatPlacesThePlayerByTheSceneLeft(string left, float x, float y, string after)
     {
-        World.Fresh();
-        GameObject player = World.Room();
-        player.GetComponent<LastScene>().SceneName = left;
+        GameObject player = Left(left);
         Scenes.Make("DoorMatte", "Untagged", null, typeof(DoorMatte));
         Host.Frame();
         Assert.Equal(new Vector3(x, y, 0), player.transform.position);
@@ -61,9 +67,7 @@ public class DoorTests
     [Fact]
     public void LeavingTheGardenHouseComesOutOnItsSideOnce()
     {
-        World.Fresh();
-        GameObject player = World.Room();
-        player.GetComponent<LastScene>().SceneName = "dandeRoom";
+        GameObject player = Left("dandeRoom");
         Scenes.Make("gardendoor", "Untagged", null, typeof(DoorEntry));
         player.GetComponent<LastScene>().SceneName = "gardendoor";
         Scenes.Make("DoorMatte", "Untagged", null, typeof(DoorMatte));
@@ -83,9 +87,7 @@ public class DoorTests
     [InlineData("start", 6.38f, 2f)]
     public void StartPosPlacesThePlayerByTheSceneLeft(string left, float x, float y)
     {
-        World.Fresh();
-        GameObject player = World.Room();
-        player.GetComponent<LastScene>().SceneName = left;
+        GameObject player = Left(left);
         Scenes.Make("StartPos", "Untagged", null, typeof(StartPos));
         Assert.Equal(new Vector3(x, y, 0), player.transform.position);
     }

@@ -8,6 +8,7 @@ public class RoomTests
     static pick Pocket { get { return GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>(); } }
     static Transform Box { get { return GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas/thething"); } }
     static Transform Interactables { get { return GameObject.Find("interactables").transform; } }
+    static (string, string) Said() { return (Box.Find("Name").GetComponent<Text>().text, Box.Find("Text").GetComponent<Text>().text); }
 
     static void Room3()
     {
@@ -92,11 +93,11 @@ public class RoomTests
         Host.Frame();
         cat.SetActive(false);
         Host.Frame();
-        Assert.Equal(("Mr. Taylor", "Why is everything good in this world taken from me?"), (Box.Find("Name").GetComponent<Text>().text, Box.Find("Text").GetComponent<Text>().text));
+        Assert.Equal(("Mr. Taylor", "Why is everything good in this world taken from me?"), Said());
         Assert.True(Box.Find("taylor/emotes/closed").gameObject.active);
         tvBack.SetActive(false);
         Host.Frame();
-        Assert.Equal(("Ms. Mao", "Hey! I was watching that!"), (Box.Find("Name").GetComponent<Text>().text, Box.Find("Text").GetComponent<Text>().text));
+        Assert.Equal(("Ms. Mao", "Hey! I was watching that!"), Said());
         Box.Find("Text").GetComponent<Text>().text = "";
         Host.Frame();
         Assert.Equal("", Box.Find("Text").GetComponent<Text>().text);
