@@ -77,12 +77,11 @@ public static class Scenes
         GameObject menu = Animated("MainMenu", new[] { ("buttonsMoveOut", "enableControlScreen"), ("buttonsMoveIn", "disableControlScreen"),
             ("creditsFadeIn", "enableCredits"), ("creditsFadeOut", "disableCredits") }, typeof(PauseMenu), typeof(MenuAnimation), typeof(Initialize_Button));
         var pause = menu.GetComponent<PauseMenu>();
-        var init = menu.GetComponent<Initialize_Button>();
-        pause.Buttons = Make("Buttons", "Untagged", menu.transform);
-        pause.resumeButton = init.firstSelect = Button("New Game", pause.Buttons.transform, pause.showControlsStart);
-        Button("Load", pause.Buttons.transform, pause.loadGame);
-        Button("Credits", pause.Buttons.transform, pause.showCredits);
-        Button("Quit", pause.Buttons.transform, pause.quitGame);
+        Transform buttons = Make("Buttons", "Untagged", menu.transform).transform;
+        pause.resumeButton = Button("New Game", buttons, pause.showControlsStart);
+        Button("Load", buttons, pause.loadGame);
+        Button("Credits", buttons, pause.showCredits);
+        Button("Quit", buttons, pause.quitGame);
     }
 
     public static void Intro()
@@ -103,12 +102,11 @@ public static class Scenes
             ("controls", "deselect"), ("noControls", "selectResume") }, typeof(PauseMenuAnimation));
         GameObject menu = Make("PauseMenu", "Untagged", animation.transform, typeof(PauseMenu), typeof(Initialize_Button));
         var pause = menu.GetComponent<PauseMenu>();
-        pause.pauseMenu = menu;
-        pause.Buttons = Make("Buttons", "Untagged", menu.transform);
-        pause.resumeButton = animation.GetComponent<PauseMenuAnimation>().resumeButton = Button("Resume", pause.Buttons.transform, pause.invokeResume);
-        Button("Controls", pause.Buttons.transform, pause.showPauseControls);
-        Button("Save and Quit", pause.Buttons.transform, pause.saveAndQuit);
-        Button("Menu", pause.Buttons.transform, pause.backToMenu);
+        Transform buttons = Make("Buttons", "Untagged", menu.transform).transform;
+        animation.GetComponent<PauseMenuAnimation>().resumeButton = Button("Resume", buttons, pause.invokeResume);
+        Button("Controls", buttons, pause.showPauseControls);
+        Button("Save and Quit", buttons, pause.saveAndQuit);
+        Button("Menu", buttons, pause.backToMenu);
 
         GameObject interactables = Make("interactables", "Untagged", null);
         Item("lippenstift", "Lipstick", "A bright red lipstick.", interactables.transform);
