@@ -6,13 +6,6 @@ public class DoorTests
 {
     static AudioManager Audio { get { return GameObject.FindGameObjectWithTag("audioManager").GetComponent<AudioManager>(); } }
 
-    static GameObject Room3()
-    {
-        World.Fresh();
-        World.Load("Room3");
-        return GameObject.FindGameObjectWithTag("Player");
-    }
-
     // A room whose player left the scene named.
     static GameObject Left(string scene)
     {
@@ -25,7 +18,7 @@ public class DoorTests
     [Fact]
     public void WalkingIntoADoorLeavesForItsScene()
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         Host.Trigger("Enter", player, GameObject.Find("kittenhills"));
         var door = Scenes.Make("Room1", "Untagged", null, typeof(BoxCollider2D), typeof(DoorEntry));
         Host.Collide(player, door);
@@ -43,7 +36,7 @@ public class DoorTests
     [Fact]
     public void TheDoormatLeadsToLevel0()
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         Host.Collide(player, GameObject.Find("DoorMatte"));
         Host.Frame();
         Assert.Equal("Level_0", World.Scene);
@@ -120,7 +113,7 @@ public class DoorTests
     [InlineData("Room3", 1, 1, "small", "")]
     public void EachRoomHasItsSnapshotAndLevels(string room, int progress, int progressT, string snapshot, string levels)
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         (player.GetComponent<interact>().progress, player.GetComponent<interact>().progressT) = (progress, progressT);
         Audio.silence.TransitionTo(0);
         Audio.mix.values.Clear();

@@ -16,9 +16,7 @@ public class EndTests
     [InlineData(11, 4, 8, 11, 15, "")]
     public void TheFirstEndingWhoseCounterHoldsShows(int progress, int w, int t, int d, int r, string ending)
     {
-        World.Fresh();
-        World.Load("Room3");
-        var player = GameObject.FindGameObjectWithTag("Player").GetComponent<interact>();
+        var player = World.Room3().GetComponent<interact>();
         (player.progress, player.progressW, player.progressT, player.progressD, player.progressR) = (progress, w, t, d, r);
         var audio = GameObject.FindGameObjectWithTag("audioManager").GetComponent<AudioManager>();
         audio.GetComponent<AudioSource>().clip = null;
@@ -38,8 +36,7 @@ public class EndTests
     [Fact]
     public void EpitaphDiaryAndButtons()
     {
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         GameObject.FindGameObjectWithTag("playerName").GetComponent<nameselect>().playerName = "Kim";
         var grave = Scenes.Make("grave", "Untagged", null, typeof(Text), typeof(gravescript));
         grave.GetComponent<gravescript>().name = Scenes.Make("taylor", "Untagged", null);

@@ -48,6 +48,14 @@ static class World
         Host.Run(0.1f);
     }
 
+    // A fresh world in Room3, reached from the menu; its Player.
+    public static GameObject Room3()
+    {
+        Fresh();
+        Load("Room3");
+        return GameObject.FindGameObjectWithTag("Player");
+    }
+
     public static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     public static void Click(string button) { GameObject.Find(button).GetComponent<Button>().onClick.Invoke(); }

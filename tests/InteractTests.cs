@@ -9,9 +9,7 @@ public class InteractTests
 
     static void Room3()
     {
-        World.Fresh();
-        World.Load("Room3");
-        player = GameObject.FindGameObjectWithTag("Player");
+        player = World.Room3();
         canvas = GameObject.FindGameObjectWithTag("Canvas");
     }
 

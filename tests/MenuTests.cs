@@ -102,8 +102,7 @@ public class MenuTests
     [Fact]
     public void EscapePausesAndResumesAndResumeWaitsATenth()
     {
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         Host.Frame("escape");
         Host.Frame();
         Assert.True(PauseMenu.isPaused);
@@ -123,8 +122,7 @@ public class MenuTests
     [Fact]
     public void PauseControlsGoBackOnAKey()
     {
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         Host.Frame("escape");
         World.Click("Controls");
         Host.Run(0.1f);
@@ -136,8 +134,7 @@ public class MenuTests
     [Fact]
     public void SaveAndQuitWritesTheSaveAndQuits()
     {
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         World.Click("Save and Quit");
         Assert.True(System.IO.File.Exists(Application.persistentDataPath + "/saveFile.dat"));
         Assert.True(Host.quitting);
@@ -146,14 +143,12 @@ public class MenuTests
     [Fact]
     public void PauseMenuStaysSingleAndBackToMenuLoadsMenu()
     {
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         GameObject first = GameObject.Find("PauseMenuAnimation");
         UnityEngine.SceneManagement.SceneManager.LoadScene("Room3");
         Host.Run(0.1f);
         Assert.True(World.Only(first));
-        World.Fresh();
-        World.Load("Room3");
+        World.Room3();
         World.Click("Menu");
         Host.Frame();
         Assert.Equal("Menu", World.Scene);

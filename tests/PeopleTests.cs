@@ -13,22 +13,15 @@ public class PeopleTests
     // Room3 with this person, made after the player's counters were set, and the player beside them.
     static void Meet<T>(string name, string nametag, Type voices, int state = 1, int bandState = 0, int dandeQuest = 1) where T : NPC
     {
-        World.Fresh();
-        World.Load("Room3");
-        player = GameObject.FindGameObjectWithTag("Player");
-        UnityEngine.Object.Destroy(GameObject.Find("kittenhills"));
-        Host.Frame();
+        player = World.Room3();
+        person = GameObject.Find("kittenhills");
         (Me.progress, Me.progressT, Me.progressW, Me.progressD, Me.progressR, NPC.queststateR) = (state, state, state, dandeQuest, bandState, bandState);
-        person = Scenes.Person(name, nametag, typeof(T), voices);
-        person.GetComponent<NPC>().inBand = bandState >= 13;
-        Host.Frame();
-        Host.Trigger("Enter", player, person);
+        Again<T>(name, nametag, voices, bandState >= 13);
     }
 
-    // The person made anew, as the next scene that holds them does.
-    static void Again<T>(string nametag, Type voices, bool inBand = false) where T : NPC
+    // The person in the room made anew, as the next scene that holds them makes them.
+    static void Again<T>(string name, string nametag, Type voices, bool inBand = false) where T : NPC
     {
-        string name = person.name;
         UnityEngine.Object.Destroy(person);
         Host.Frame();
         person = Scenes.Person(name, nametag, typeof(T), voices);
@@ -108,7 +101,7 @@ public class PeopleTests
         GameObject orange = Scenes.Item("catfetch_orange", "Ah Tsai", "", GameObject.Find("interactables").transform);
         Host.Frame();
         Me.GetComponent<LastScene>().SceneName = "Room1";
-        Again<Quest1>("Ms. Mao", typeof(Audio_Kittenhills));
+        Again<Quest1>("kittenhills", "Ms. Mao", typeof(Audio_Kittenhills));
         Assert.True(orange.active);
         Assert.DoesNotContain("catfetch_white", givenItems.given);
         Assert.Equal(6, Me.progress);
@@ -153,7 +146,7 @@ public class PeopleTests
         Assert.DoesNotContain("TV_front", givenItems.given);
         Assert.Equal(("umbrella", 5), (Me.cane, Me.progressT));
 
-        Again<TailorQuest>("Mr. Taylor", typeof(taylorAudiomanager));
+        Again<TailorQuest>("taylor", "Mr. Taylor", typeof(taylorAudiomanager));
         Play("space|", "space|This was a terrible idea.", "wig|...", "space|Thanks, I guess.", "space|You're just being so nice", "viagra|I... I'm speechless. Let's go.");
         Assert.Equal("happy", Emote());
         Assert.True(Box.Find("taylor/wig").gameObject.active);
@@ -298,7 +291,7 @@ public class PeopleTests
         Assert.True(Mix.GetFloat("mainMusic", out main) && Mix.GetFloat("bornsteinMusic", out band) && (main, band) == (-18f, -80f));
         Play("space|", "space|This tune rocks!", "space|");
 
-        Again<Quest_rock>("Sam", typeof(Bornstein_Audio), inBand: true);
+        Again<Quest_rock>("bornstein", "Sam", typeof(Bornstein_Audio), inBand: true);
         Assert.Equal((14, 14), (NPC.queststateR, Me.progressR));
         Play("space|Heh. You really did it...", "space|I was so busy being my own person", "space|Now what are we waiting for?", "space|Now what are we waiting for?");
         Host.Frame();
@@ -326,8 +319,7 @@ public class PeopleTests
     [Fact]
     public void TheBandSplitsAt13AndOnlyThoseOutsideItIdle()
     {
-        World.Fresh();
-        World.Load("Room3");
+        player = World.Room3();
         GameObject outsideEarly = GameObject.Find("kittenhills");
         NPC.queststateR = 12;
         GameObject early = Scenes.Person("kittenhills", "Ms. Mao", typeof(Quest1));
@@ -339,7 +331,7 @@ public class PeopleTests
         member.GetComponent<NPC>().inBand = true;
         Host.Frame();
         Assert.True(member.active && !outsider.active);
-        Assert.Equal((14, 14), (NPC.queststateR, GameObject.FindGameObjectWithTag("Player").GetComponent<interact>().progressR));
+        Assert.Equal((14, 14), (NPC.queststateR, Me.progressR));
         Host.Run(35);
         Assert.Contains("idleGo", outsideEarly.GetComponent<Animator>().triggers);
         Assert.DoesNotContain("idleGo", member.GetComponent<Animator>().triggers);

@@ -10,17 +10,10 @@ public class RoomTests
     static Transform Interactables { get { return GameObject.Find("interactables").transform; } }
     static (string, string) Said() { return (Box.Find("Name").GetComponent<Text>().text, Box.Find("Text").GetComponent<Text>().text); }
 
-    static void Room3()
-    {
-        World.Fresh();
-        World.Load("Room3");
-        player = GameObject.FindGameObjectWithTag("Player");
-    }
-
     [Fact]
     public void QWithTheShovelDigsUpWhatTheSpotHides()
     {
-        Room3();
+        player = World.Room3();
         Pocket.objectname = "shovel";
         GameObject buried = Scenes.Item("actionfigur", "Action figure", "", Interactables);
         buried.SetActive(false);
@@ -36,7 +29,7 @@ public class RoomTests
     [Fact]
     public void DiggingElsewhereLeavesDirtAndMsLeonRefusesASecondHole()
     {
-        Room3();
+        player = World.Room3();
         Scenes.Person("dande", "Ms. Leon", typeof(quest_dande));
         Pocket.objectname = "shovel";
         Host.Frame("q");
@@ -53,7 +46,7 @@ public class RoomTests
     [Fact]
     public void TheBrownCatsSpotMeowsUntilThatCatIsGiven()
     {
-        Room3();
+        player = World.Room3();
         var spot = Scenes.Make("catfetch_brown", "theplace", null, typeof(BoxCollider2D));
         Host.Trigger("Enter", player, spot);
         Assert.Equal("meow", player.GetComponent<AudioSource>().clip.name);
@@ -67,7 +60,7 @@ public class RoomTests
     [Fact]
     public void TheGrayCatIsPickableOnlyForFood()
     {
-        Room3();
+        player = World.Room3();
         GameObject cat = Scenes.Item("catfetch_gray", "Think Think", "", Interactables);
         cat.AddComponent<catfetch_gray_script>();
         cat.tag = "notPickable";
@@ -84,7 +77,7 @@ public class RoomTests
     [Fact]
     public void MrTaylorAndMsMaoSpeakOnceWhenTheWhiteCatOrTheTVGoes()
     {
-        Room3();
+        player = World.Room3();
         givenItems.given.Remove("catfetch_white");
         GameObject cat = Scenes.Item("catfetch_white", "Sir Meowington", "", Interactables);
         Scenes.Make("catfetch", "Untagged", null, typeof(catfetch_white_script)).GetComponent<catfetch_white_script>().taylor = new GameObject("taylor");
@@ -108,7 +101,7 @@ public class RoomTests
     [Fact]
     public void TheDoormatIsUsableOnlyWhileHeld()
     {
-        Room3();
+        player = World.Room3();
         GameObject mat = Scenes.Item("doormat", "Doormat", "", Interactables);
         mat.AddComponent<keyActivate>();
         Host.Trigger("Enter", player, mat);
@@ -123,7 +116,7 @@ public class RoomTests
     [Fact]
     public void TheKeysRevealTheMedicine()
     {
-        Room3();
+        player = World.Room3();
         GameObject cabinet = Scenes.Make("cabinet", "Untagged", null, typeof(BoxCollider2D), typeof(medicine));
         GameObject viagra = Scenes.Make("viagra", "Untagged", cabinet.transform), colliders = Scenes.Make("colliders", "Untagged", cabinet.transform);
         viagra.SetActive(false);
@@ -139,7 +132,7 @@ public class RoomTests
     [Fact]
     public void TaylorIsInBedFrom5AndInTheGardenWithCaneAndHeadwear()
     {
-        Room3();
+        player = World.Room3();
         var me = player.GetComponent<interact>();
         me.progressT = 4;
         GameObject before = Scenes.Make("inside", "Untagged", null, typeof(tayler_inside));

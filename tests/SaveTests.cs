@@ -12,9 +12,7 @@ public class SaveTests
     [Fact]
     public void AGameInProgressSavesAndLoadsBackIntoAFreshGameData()
     {
-        World.Fresh();
-        World.Load("Room3");
-        var player = GameObject.FindGameObjectWithTag("Player").GetComponent<interact>();
+        var player = World.Room3().GetComponent<interact>();
         player.progress = 4;
         player.progressT = 5;
         player.progressW = 2;

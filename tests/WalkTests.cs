@@ -4,13 +4,6 @@ using Xunit;
 
 public class WalkTests
 {
-    static GameObject Room3()
-    {
-        World.Fresh();
-        World.Load("Room3");
-        return GameObject.FindGameObjectWithTag("Player");
-    }
-
     [Theory]
     [InlineData(1, 0, "walkR")]
     [InlineData(1, 1, "walkRback")]
@@ -23,7 +16,7 @@ public class WalkTests
     [InlineData(0, 0, "")]
     public void TheAxesWalkAt1Point3WithTheirAnimation(float h, float v, string walk)
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         Host.SetAxis("Horizontal", h);
         Host.SetAxis("Vertical", v);
         Host.Frame();
@@ -35,7 +28,7 @@ public class WalkTests
     [Fact]
     public void NothingMovesWhileTheBoxIsOpenOrTheGameIsPaused()
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         Host.SetAxis("Horizontal", 1);
         GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas/thething").gameObject.SetActive(true);
         Host.Frame();
@@ -70,7 +63,7 @@ public class WalkTests
     [Fact]
     public void ThePlayerSortsInFrontOfOrBehindAProp()
     {
-        GameObject player = Room3();
+        GameObject player = World.Room3();
         var prop = Scenes.Make("plant", "Untagged", null, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ChangeLayerOfPlayer));
         prop.GetComponent<SpriteRenderer>().sortingOrder = 10;
         player.transform.position = new Vector3(0, 1, 0);
