@@ -10,7 +10,7 @@ public class DoorTests
     static GameObject Left(string scene)
     {
         World.Fresh();
-        GameObject player = World.Room();
+        GameObject player = World.Spawn();
         player.GetComponent<LastScene>().SceneName = scene;
         return player;
     }

@@ -32,7 +32,7 @@ static class World
     }
 
     // The GameData that the menu made, then a room's PlayerInit: the Player, Canvas and PlayerName.
-    public static GameObject Room(string playerName = "Kim")
+    public static GameObject Spawn(string playerName = "Kim")
     {
         GameObject data = GameObject.FindGameObjectWithTag("GameData") ?? Scenes.Make("GameData", "GameData", null, typeof(GameData));
         data.GetComponent<GameData>().playerName = playerName;

@@ -8,7 +8,7 @@ public class PrefabTests
     public void PlayerInitSpawnsOnceAndKeepsThemAcrossScenes()
     {
         World.Fresh();
-        GameObject player = World.Room("Kim");
+        GameObject player = World.Spawn("Kim");
         GameObject canvas = GameObject.FindGameObjectWithTag("Canvas");
         Assert.Equal(new Vector3(0.4f, -0.4f, 0), player.transform.position);
         Assert.Equal("Kim", GameObject.FindGameObjectWithTag("playerName").GetComponent<nameselect>().playerName);
@@ -16,7 +16,7 @@ public class PrefabTests
 
         SceneManager.LoadScene("Room1");
         Host.Frame();
-        World.Room();
+        World.Spawn();
         Assert.True(player && canvas && GameObject.FindGameObjectWithTag("playerName"));
         Assert.True(World.Only(player) && World.Only(canvas) && World.Only(GameObject.FindGameObjectWithTag("playerName")));
     }
@@ -25,7 +25,7 @@ public class PrefabTests
     public void RadioStartsAsLastLeftAndQSwitchesIt()
     {
         World.Fresh();
-        GameObject player = World.Room();
+        GameObject player = World.Spawn();
         var radio = Scenes.Make("radio", "Untagged", null, typeof(AudioSource), typeof(BoxCollider2D), typeof(radioSwitch));
         GameObject music = GameObject.FindGameObjectWithTag("music");
         Assert.True(radio.GetComponent<AudioSource>().isPlaying);
