@@ -104,7 +104,7 @@ namespace UnityEngine
         public static bool visible { get; set; } = true;
     }
 
-    public enum KeyCode { Q, Space, Return, Escape }
+    public enum KeyCode { Q, Return, Escape }
 
     public static class Input
     {

@@ -248,8 +248,8 @@ namespace UnityEngine
 
         public static void Collide(GameObject a, GameObject b)
         {
-            a.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = b, collider = b.GetComponent<Collider2D>() });
-            b.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = a, collider = a.GetComponent<Collider2D>() });
+            a.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = b });
+            b.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = a });
         }
 
         public static void Reset()
