@@ -1,5 +1,5 @@
-// The start: runs the game's first scenes (the menu, the intro and Room3) a line of standard input a
-// time, and prints what the scripts put on screen.
+// The start: runs the game's first scenes (the menu, the intro and Room3) a line of standard input at
+// a time, and prints what the scripts put on screen.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 static class Program
 {
-    static readonly string[] keyNames = { "space", "return", "escape", "backspace", "tab" };
+    static readonly string[] keyNames = { "space", "return", "escape" };
     static readonly string[] cleared = { "(no prompts)", "(box closed)", "(pocket empty)", "(playing)" };
     static string[] shown = new string[4];
 

@@ -57,7 +57,7 @@ public static class Scenes
         GameObject audio = Make("audioManager", "audioManager", null, typeof(AudioSource), typeof(AudioManager));
         var manager = audio.GetComponent<AudioManager>();
         Clips(manager);
-        manager.mix = new AudioMixer { name = "mix" };
+        manager.mix = new AudioMixer();
         manager.big = manager.mix.FindSnapshot("big");
         manager.small = manager.mix.FindSnapshot("small");
         manager.taylorSnap = manager.mix.FindSnapshot("taylorSnap");
@@ -114,10 +114,10 @@ public static class Scenes
     }
 
     // A room's item: picked up with q, inspected with space.
-    public static GameObject Item(string name, string nametag, string text, Transform interactables, float size = 16)
+    public static GameObject Item(string name, string nametag, string text, Transform interactables)
     {
         GameObject item = Make(name, "interactable", interactables, typeof(SpriteRenderer), typeof(AudioSource), typeof(Text), typeof(BoxCollider2D), typeof(pickable));
-        item.GetComponent<SpriteRenderer>().sprite = new Sprite(name, size, size);
+        item.GetComponent<SpriteRenderer>().sprite = new Sprite(name);
         item.GetComponent<AudioSource>().clip = new AudioClip("pocket");
         item.GetComponent<Text>().text = text;
         item.GetComponent<pickable>().nametag = nametag;
@@ -127,8 +127,8 @@ public static class Scenes
     // A person: talked to with space, given the pocket's item with q; voices holds the clips, if any.
     public static GameObject Person(string name, string nametag, Type quest, Type voices = null)
     {
-        Type[] components = { typeof(Text), typeof(nameTag), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D), voices ?? typeof(Animator), quest };
-        GameObject person = Make(name, "person", null, components.Distinct().ToArray());
+        Type[] components = { typeof(Text), typeof(nameTag), typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D), voices, quest };
+        GameObject person = Make(name, "person", null, components.Where(t => t != null).ToArray());
         person.GetComponent<nameTag>().nametag = nametag;
         if (voices != null) Clips(person.GetComponent(voices));
         return person;

@@ -106,7 +106,7 @@ public class InteractTests
     {
         Room3();
         GameObject lipstick = GameObject.Find("lippenstift");
-        GameObject keys = Scenes.Item("keys", "Keys", "Keys.", lipstick.transform.parent, 40);
+        GameObject keys = Scenes.Item("keys", "Keys", "Keys.", lipstick.transform.parent);
         keys.GetComponent<pickable>().pocketName = "Key ring";
         keys.GetComponent<pickable>().pocketSprite = new Sprite("keyring", 30, 10);
         var pocket = canvas.transform.Find("Image");
