@@ -67,8 +67,7 @@ public class GameData : MonoBehaviour
         data.progressT = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT;
         data.progressW = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressW;
         data.progressD = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressD;
-        // progressR comes from NPC.queststateR, not from interact.
-        data.progressR = NPC.queststateR;
+        data.progressR = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressR;
         data.headwear = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().headwear;
 
         data.scarecatPermit = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<dandePermit>().scarecatPermit;

@@ -364,8 +364,8 @@ public class Quest1 : NPC
         }
     }
     /// <summary>
-    /// Flowers get a flower line first. The code then carries on, so for states 2 and 3 that line
-    /// is overwritten by the state-specific text.
+    /// Flowers get a flower line; anything else gets the state 2 or 3 line, or else one of the
+    /// three refusals in turn.
     /// </summary>
     void dontWantSay()
     {
@@ -389,7 +389,7 @@ public class Quest1 : NPC
 
 
         }
-        if (queststate == 2)
+        else if (queststate == 2)
         {
             this.GetComponent<Text>().text = "I can't draw with that.";
             play(this.GetComponent<Audio_Kittenhills>().kidding);

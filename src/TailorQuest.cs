@@ -20,6 +20,7 @@ public class TailorQuest : NPC
         deactivateBand();
         taylorstate = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressT;
         dandeQuest = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().progressD;
+        headwear = GameObject.FindGameObjectWithTag("Player").transform.GetComponent<interact>().headwear;
 
         playerName = GameObject.FindGameObjectWithTag("playerName").GetComponent<nameselect>().playerName;
         // State 5 means he left for the garden, so on load this scene moves straight on to 6 (cold

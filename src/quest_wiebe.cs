@@ -124,6 +124,7 @@ public class quest_wiebe : NPC
             play(GetComponent<wiebeAudio>().sorry);
             GetComponent<UnityEngine.UI.Text>().text = "Wait... Ms. Leon asked for it? Why didn\'t you say so in the first place? Ha... ha. She can have anything she wants as long as she doesn\'t shout at me again.";
             nomore(true);
+            hatstandtalk = false;
         }
         else if (piggbanktalk) {
             sprite("blush");

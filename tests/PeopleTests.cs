@@ -123,6 +123,8 @@ public class PeopleTests
     [InlineData(0, 1, 5, "yarn", "There is no way I will give her anything.", "mad", "noYarn||yarn|0")]
     [InlineData(0, 1, 6, "viola_flower", "Oh my. Are these for me?", "surprised", "yesYarn|||0")]
     [InlineData(0, 2, 1, "comb", "I can't draw with that.", "mad", "||comb|0")]
+    [InlineData(0, 2, 1, "viola_flower", "Violas are my favorite flowers", "surprised", "||viola_flower|0")]
+    [InlineData(0, 6, 1, "daisy_flower", "Lenora would probably beat you up", "surprised", "||daisy_flower|0")]
     [InlineData(0, 3, 1, "comb", "Is this some sort of joke?", "mad", "||comb|0")]
     [InlineData(0, 3, 1, "cat_orange", "I love Ah Tsai but I asked for Mr Snuffles.", "mad", "||cat_orange|0")]
     [InlineData(0, 6, 1, "comb", "I don't want your trash.", "mad", "||comb|0")]
@@ -154,6 +156,16 @@ public class PeopleTests
         Play("space|I... I'm speechless.");
         Host.Frame();
         Assert.Equal("End", World.Scene);
+    }
+
+    [Fact]
+    public void MrTaylorKeepsThePotOverASceneLoad()
+    {
+        Meet<TailorQuest>("taylor", "Mr. Taylor", typeof(taylorAudiomanager), state: 6);
+        Play("pot|...", "space|Thanks, I guess.", "space|You're just being so nice");
+        Again<TailorQuest>("taylor", "Mr. Taylor", typeof(taylorAudiomanager));
+        Play("viagra|I... I'm speechless. Let's go.");
+        Assert.Equal("closed", Emote());
     }
 
     [Theory]
@@ -214,6 +226,7 @@ public class PeopleTests
     [InlineData(14, 1, 1, "space", "We did it! Omedetou, Anna Banana.", "default", "|||14")]
     [InlineData(7, 1, 1, "comb", "This music is stressing me out a bit.", "blush", "||comb|7")]
     [InlineData(0, 1, 4, "hatstand,space", "Wait... Ms. Leon asked for it?", "blush", "yesHatstand||hatstand|0")]
+    [InlineData(0, 1, 4, "hatstand,space,space,space", "Konichiwa Anna Banana.", "default", "yesHatstand||hatstand|0")]
     [InlineData(0, 1, 8, "forgetmenot_flower", "I feel called out.", "blush", "flowerWiebe|||0")]
     [InlineData(0, 1, 1, "comicbook,gameboy,actionfigur,space,space", "Thank you for bringing me back all my stuff.", "blush", "|||0")]
     [InlineData(0, 1, 1, "rose_flower", "Put that back!! This flower", "surprised", "||rose_flower|0")]

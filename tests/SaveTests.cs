@@ -19,7 +19,7 @@ public class SaveTests
         player.progressD = 6;
         player.cane = "cane";
         player.headwear = "wig";
-        NPC.queststateR = 3;
+        player.progressR = 3;
         player.GetComponent<dandePermit>().scarecatPermit.Add("yesYarn");
         NPC.bandList.Add("kittenhills");
         givenItems.given.Add("lippenstift");
@@ -34,6 +34,25 @@ public class SaveTests
         Assert.Equal(new[] { "kittenhills" }, fresh.bandList);
         Assert.Equal(7, fresh.given.Count);
         Assert.Equal("lippenstift", fresh.given.Last());
+    }
+
+    [Fact]
+    public void ANewGameSavedInRoom3LoadsBackIntoSamsFirstLine()
+    {
+        World.Room3();
+        Data.Save();
+        string save = File.ReadAllText(Application.persistentDataPath + "/saveFile.dat");
+        World.Fresh();
+        File.WriteAllText(Application.persistentDataPath + "/saveFile.dat", save);
+        Scenes.Menu();
+        Host.Frame();
+        World.Click("Load");
+        Host.Run(0.1f);
+        GameObject sam = Scenes.Person("bornstein", "Sam", typeof(Quest_rock), typeof(Bornstein_Audio));
+        Host.Frame();
+        Host.Trigger("Enter", GameObject.FindGameObjectWithTag("Player"), sam);
+        Host.Frame("space");
+        Assert.StartsWith("Hey, Anna Banana.", GameObject.FindGameObjectWithTag("Canvas").transform.Find("Canvas/thething/Text").GetComponent<UnityEngine.UI.Text>().text);
     }
 
     [Fact]
