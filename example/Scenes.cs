@@ -54,10 +54,12 @@ public static class Scenes
     public static void Menu()
     {
         Make("GameData", "GameData", null, typeof(GameData));
+        // The mixer is one asset: the menu's audio manager shares the one kept from before.
+        GameObject kept = GameObject.FindGameObjectWithTag("audioManager");
         GameObject audio = Make("audioManager", "audioManager", null, typeof(AudioSource), typeof(AudioManager));
         var manager = audio.GetComponent<AudioManager>();
         Clips(manager);
-        manager.mix = new AudioMixer();
+        manager.mix = kept ? kept.GetComponent<AudioManager>().mix : new AudioMixer();
         manager.big = manager.mix.FindSnapshot("big");
         manager.small = manager.mix.FindSnapshot("small");
         manager.taylorSnap = manager.mix.FindSnapshot("taylorSnap");

@@ -44,6 +44,34 @@ public class DoorTests
         Assert.Equal("door", player.GetComponent<AudioSource>().clip.name);
     }
 
+    [Fact]
+    public void ADoorTakenBesideAnItemLeavesNothingToOpenOrPocketInTheNextRoom()
+    {
+        GameObject player = World.Room3();
+        Host.Trigger("Enter", player, GameObject.Find("lippenstift"));
+        Host.Collide(player, GameObject.Find("DoorMatte"));
+        Host.Frame();
+        Host.Frame("space");
+        Host.Frame("q");
+        Transform canvas = GameObject.FindGameObjectWithTag("Canvas").transform;
+        Assert.False(canvas.Find("Canvas/thething").gameObject.active);
+        Assert.Equal("", canvas.Find("PocketItemName").GetComponent<UnityEngine.UI.Text>().text);
+    }
+
+    [Fact]
+    public void TheMenuSharesTheMixerSoTheHallwayMenuAndLoadEndOnSmall()
+    {
+        GameObject player = World.Room3();
+        Host.Collide(player, GameObject.Find("DoorMatte"));
+        Host.Frame();
+        World.Click("Menu");
+        Host.Frame();
+        World.Click("Load");
+        Host.Frame();
+        Assert.Equal("Room3", World.Scene);
+        Assert.Equal("small", Audio.mix.currentSnapshot.name);
+    }
+
     [Theory]
     [InlineData("start", 1f, 0f, "Room3")]
     [InlineData("dandeRoom", 0f, -1.5f, "dandeRoom")]

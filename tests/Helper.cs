@@ -63,8 +63,9 @@ static class World
     // True when no other object of this name is left once it is gone.
     public static bool Only(GameObject go)
     {
+        string name = go.name;
         UnityEngine.Object.Destroy(go);
         Host.Frame();
-        return GameObject.Find(go.name) == null;
+        return GameObject.Find(name) == null;
     }
 }

@@ -53,8 +53,8 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Tree(GameObject go)
         {
             yield return go;
-            foreach (Transform child in go.transform.children.ToArray())
-                foreach (GameObject g in Tree(child.gameObject)) yield return g;
+            foreach (Transform child in go.trans.children.ToArray())
+                foreach (GameObject g in Tree(child.go)) yield return g;
         }
 
         internal static void AwakeTree(GameObject root)
@@ -161,13 +161,13 @@ namespace UnityEngine
                     g.destroyed = true;
                     foreach (Component c in g.components) c.destroyed = true;
                 }
-                go.transform.parent = null;
+                go.trans.parent = null;
                 objects.RemoveAll(g => g.destroyed);
             }
             else if (o is Component c)
             {
                 c.destroyed = true;
-                c.gameObject.components.Remove(c);
+                c.go.components.Remove(c);
             }
             else o.destroyed = true;
         }

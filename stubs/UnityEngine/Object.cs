@@ -11,7 +11,13 @@ namespace UnityEngine
         string objectName = "";
         internal bool destroyed;
 
-        public virtual string name { get { return objectName; } set { objectName = value; } }
+        public virtual string name { get { Alive(); return objectName; } set { Alive(); objectName = value; } }
+
+        // A destroyed object's members throw, as the engine's do; only the null tests still answer.
+        internal void Alive()
+        {
+            if (destroyed) throw new MissingReferenceException("The " + GetType().Name + " has been destroyed but you are still trying to access it.");
+        }
 
         // A destroyed object compares equal to null and is false, as in the engine.
         public static bool operator ==(Object a, Object b)
@@ -23,7 +29,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !(o is null) && !o.destroyed; }
         public override bool Equals(object o) { return o is Object other ? this == other : o == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
+        public override string ToString() { return destroyed ? "null" : name; }
 
         public static void Destroy(Object o) { Engine.pendingDestroy.Add(o); }
 
@@ -50,10 +56,13 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        public string tag = "Untagged";
+        string tagName = "Untagged";
         internal bool activeSelf = true, kept, inScene;
         internal List<Component> components = new List<Component>();
-        public Transform transform;
+        internal Transform trans;
+
+        public string tag { get { Alive(); return tagName; } set { Alive(); tagName = value; } }
+        public Transform transform { get { Alive(); return trans; } }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
@@ -62,24 +71,25 @@ namespace UnityEngine
         {
             this.name = name;
             this.inScene = inScene;
-            transform = new Transform { go = this };
-            components.Add(transform);
+            trans = new Transform { go = this };
+            components.Add(trans);
             if (inScene) Engine.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-        internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public GameObject gameObject { get { Alive(); return this; } }
+        internal bool activeInHierarchy { get { return activeSelf && (trans.parent == null || trans.parent.go.activeInHierarchy); } }
         // Active in the hierarchy: the object and all its parents are active.
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+        public bool active { get { Alive(); return activeInHierarchy; } set { SetActive(value); } }
 
         public void SetActive(bool value)
         {
+            Alive();
             activeSelf = value;
             if (value) Engine.AwakeTree(this);
         }
 
-        public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
+        public T GetComponent<T>() { Alive(); return components.OfType<T>().FirstOrDefault(); }
+        public Component GetComponent(Type type) { Alive(); return components.FirstOrDefault(type.IsInstanceOfType); }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -108,11 +118,11 @@ namespace UnityEngine
         internal GameObject go;
         internal bool awoken, started;
 
-        public GameObject gameObject { get { return go; } }
-        public Transform transform { get { return go.transform; } }
-        public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public T GetComponent<T>() { return go.GetComponent<T>(); }
+        public GameObject gameObject { get { Alive(); return go; } }
+        public Transform transform { get { Alive(); return go.transform; } }
+        public override string name { get { Alive(); return go.name; } set { Alive(); go.name = value; } }
+        public string tag { get { Alive(); return go.tag; } set { Alive(); go.tag = value; } }
+        public T GetComponent<T>() { Alive(); return go.GetComponent<T>(); }
     }
 
     public class Behaviour : Component
@@ -159,6 +169,11 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+    }
+
+    public class MissingReferenceException : SystemException
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
