@@ -23,6 +23,7 @@ public GameObject Player { get { return player; } }
             Debug.LogWarning("There is already a GameManager in this scene!");
         }
         
+        player = GameObject.FindGameObjectWithTag("Player");
         DontDestroyOnLoad(player);
     }
     // Start is called before the first frame update

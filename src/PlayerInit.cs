@@ -22,9 +22,7 @@ public class PlayerInit : MonoBehaviour {
         if (GameObject.FindGameObjectWithTag("Canvas") == null){
             canvas = (GameObject)Instantiate(Resources.Load("Canvas"));
         }
-        // player is null here when the Player already existed, since the field is only set on
-        // spawn.
-        DontDestroyOnLoad(player);
+        DontDestroyOnLoad(GameObject.FindGameObjectWithTag("Player"));
         DontDestroyOnLoad(GameObject.FindGameObjectWithTag("Canvas"));
     }
 

@@ -139,7 +139,7 @@ public class TailorQuest : NPC
                 }
                 else
                 {
-                    sprite("default");
+                    tSprite("default");
                     play(this.GetComponent<taylorAudiomanager>().serious);
                     this.GetComponent<Text>().text = "Wait. This is all you could find? A grass trumpet? Are you...\nYou know what. Whatever. Let's just get this over with!";
                     bandList.Add(this.gameObject.name);
@@ -148,7 +148,7 @@ public class TailorQuest : NPC
             }
             else
             {
-                 sprite("closed");
+                 tSprite("closed");
                 play(this.GetComponent<taylorAudiomanager>().leave);
                 this.GetComponent<Text>().text = "I really don't need this right now. Please leave.";
             }

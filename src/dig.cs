@@ -13,9 +13,11 @@ public class dig : MonoBehaviour {
     public AudioClip meow;
     public string digName;
     /// <summary>
-    /// True while the player overlaps a "theplace" trigger; digName holds that spot's object name.
+    /// True while the player overlaps a "theplace" trigger; digName and place hold that spot's
+    /// object name and object.
     /// </summary>
     private bool rightplace;
+    private GameObject place;
     public GameObject mydirt;
     /// <summary>
     /// Set after the refusal so the next dig call only clears it instead of digging.
@@ -51,7 +53,7 @@ public class dig : MonoBehaviour {
             // Reveals the buried item matching the dig spot's name, then disables the spot so it
             // cannot be dug twice.
             GameObject.Find("interactables").transform.Find(digName).gameObject.SetActive(true);
-            GameObject.FindGameObjectWithTag("theplace").transform.GetComponent<BoxCollider2D>().enabled = false;
+            place.transform.GetComponent<BoxCollider2D>().enabled = false;
 
             Instantiate(mydirt, transform.position + new Vector3(.1f, .1f, 0f), transform.rotation);
             GetComponent<AudioSource>().clip = digsound;
@@ -85,6 +87,7 @@ public class dig : MonoBehaviour {
             // Set for every "theplace" spot, including the brown one handled above.
             rightplace = true;
             digName = other.name;
+            place = other.gameObject;
         }
     }
 

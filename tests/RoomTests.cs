@@ -17,11 +17,13 @@ public class RoomTests
         Pocket.objectname = "shovel";
         GameObject buried = Scenes.Item("actionfigur", "Action figure", "", Interactables);
         buried.SetActive(false);
+        var first = Scenes.Make("gameboy", "theplace", null, typeof(BoxCollider2D));
         var spot = Scenes.Make("actionfigur", "theplace", null, typeof(BoxCollider2D));
         Host.Trigger("Enter", player, spot);
         Host.Frame("q");
         Assert.True(buried.active);
         Assert.False(spot.GetComponent<BoxCollider2D>().enabled);
+        Assert.True(first.GetComponent<BoxCollider2D>().enabled);
         Assert.NotNull(GameObject.Find("dirt(Clone)"));
         Assert.Equal("dig", player.GetComponent<AudioSource>().clip.name);
     }
