@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Drives one character's dialogue from the shared progress counter queststateR, which talk() and
@@ -53,36 +54,36 @@ public class Quest_rock : NPC
         switch (queststateR)
         {
             default:
-                GetComponent<UnityEngine.UI.Text>().text = "I haven't been programmed into the game yet but you'll need me for a quest later.";
+                GetComponent<Text>().text = "I haven't been programmed into the game yet but you'll need me for a quest later.";
                 break;
             case 1:
                 sprite("metal");
                 play(GetComponent<Bornstein_Audio>().fuckYeah);
-                GetComponent<UnityEngine.UI.Text>().text = "Hey, " + playerName + ". What are you up to? Bringing down the system, huh? Fuck yeah! Me? I\'m just trying to come up with a new song but I got some serious art block.";
+                GetComponent<Text>().text = "Hey, " + playerName + ". What are you up to? Bringing down the system, huh? Fuck yeah! Me? I\'m just trying to come up with a new song but I got some serious art block.";
                 nomore(false);
                 queststateplus();
                 break;
             case 2:
                 play(GetComponent<Bornstein_Audio>().heh);
-                GetComponent<UnityEngine.UI.Text>().text = "You think you could show me something that inspires me? Something punk and edgy!";
+                GetComponent<Text>().text = "You think you could show me something that inspires me? Something punk and edgy!";
                 nomore(true);
                 break;
             case 3:
                 play(GetComponent<Bornstein_Audio>().sigh);
-                GetComponent<UnityEngine.UI.Text>().text = "But I don\'t feel quite angry enough. I need to feel real anger for my music to sound genuine. Think you might find something I can rage about?";
+                GetComponent<Text>().text = "But I don\'t feel quite angry enough. I need to feel real anger for my music to sound genuine. Think you might find something I can rage about?";
                 nomore(true);
                 break;
             case 4:
                 sprite("metal");
                 play(GetComponent<Bornstein_Audio>().HA);
-                GetComponent<UnityEngine.UI.Text>().text = "THIS WAS EXACTLY WHAT I NEEDED. I\'M REALLY FEELING IT! THIS IS IT! I...";
+                GetComponent<Text>().text = "THIS WAS EXACTLY WHAT I NEEDED. I\'M REALLY FEELING IT! THIS IS IT! I...";
                 nomore(false);
                 queststateplus();
                 break;
             case 5:
                 sprite("angry");
                 play(GetComponent<Bornstein_Audio>().stringSnap);
-                GetComponent<UnityEngine.UI.Text>().text = "Oh no! One of my guitar strings broke from the intense strumming. Aw man, I guess our little jam session won\'t happen after all. Unless I can get my hands on some kind of replacement for this chord.";
+                GetComponent<Text>().text = "Oh no! One of my guitar strings broke from the intense strumming. Aw man, I guess our little jam session won\'t happen after all. Unless I can get my hands on some kind of replacement for this chord.";
                 nomore(true);
                 break;
             case 6:
@@ -92,19 +93,19 @@ public class Quest_rock : NPC
                 // track comes in at -18 dB.
                 GameObject.FindGameObjectWithTag("audioManager").GetComponent<AudioManager>().mix.SetFloat("mainMusic", -80f);
                 GameObject.FindGameObjectWithTag("audioManager").GetComponent<AudioManager>().mix.SetFloat("bornsteinMusic", -18f);
-                GetComponent<UnityEngine.UI.Text>().text = "AAAW YEEAH! THIS FEELS AMAZING. WHY DON\'T YOU ASK THE OTHERS TO JOIN OUR JAM SESSION?";
+                GetComponent<Text>().text = "AAAW YEEAH! THIS FEELS AMAZING. WHY DON\'T YOU ASK THE OTHERS TO JOIN OUR JAM SESSION?";
                 nomore(true);
                 break;
             case 7:
                 play(GetComponent<Bornstein_Audio>().huH);
-                GetComponent<UnityEngine.UI.Text>().text = "SO WHAT DID THEY SAY?";
+                GetComponent<Text>().text = "SO WHAT DID THEY SAY?";
                 nomore(false);
                 queststateRplus();
                 break;
             case 8:
                 sprite("angry");
                 play(GetComponent<Bornstein_Audio>().fuckTheSystem);
-                GetComponent<UnityEngine.UI.Text>().text = "THEY WANT ME TO STOP, HUH? THAT\'S THE AUTHORITY TRYING TO CENSOR US! BUT LET IT BE KNOWN!\nWE. WILL. NOT. BE. SILENCED!!!";
+                GetComponent<Text>().text = "THEY WANT ME TO STOP, HUH? THAT\'S THE AUTHORITY TRYING TO CENSOR US! BUT LET IT BE KNOWN!\nWE. WILL. NOT. BE. SILENCED!!!";
                 nomore(true);
                 break;
             // In states 9 and 10 the line repeats without advancing. The other character's talk()
@@ -186,7 +187,7 @@ public class Quest_rock : NPC
         if (dandeQuest == 4 && objectname == "wig") {
             sprite("metal");
             play(GetComponent<Bornstein_Audio>().please);
-            GetComponent<UnityEngine.UI.Text>().text = "You don\'t need to ask for permission to use my wigs for whatever DIY projects you\'re working on! Take whatever you feel you deserve and don\'t let anybody stop you! Rock on.";
+            GetComponent<Text>().text = "You don\'t need to ask for permission to use my wigs for whatever DIY projects you\'re working on! Take whatever you feel you deserve and don\'t let anybody stop you! Rock on.";
             // The permit entry is added every time the wig is handed over, so repeated gives can
             // add "yesWig" more than once.
             GameObject.FindGameObjectWithTag("Player").GetComponent<dandePermit>().scarecatPermit.Add("yesWig");
@@ -199,12 +200,12 @@ public class Quest_rock : NPC
                 // Only the rose is taken from the player. Other flowers are refused and stay in
                 // the pocket.
                 emptypocket();
-                GetComponent<UnityEngine.UI.Text>().text = "Duuuude. I love roses. I was in a band once named \'Roses with Guns\'.";
+                GetComponent<Text>().text = "Duuuude. I love roses. I was in a band once named \'Roses with Guns\'.";
                 GameObject.FindGameObjectWithTag("Player").GetComponent<dandePermit>().scarecatPermit.Add("flowerRock");
             }
             else { 
             play(GetComponent<Bornstein_Audio>().heh);
-            GetComponent<UnityEngine.UI.Text>().text = "I like flowers. But most of them aren\'t tough enough to survive my hardcoreness!";
+            GetComponent<Text>().text = "I like flowers. But most of them aren\'t tough enough to survive my hardcoreness!";
             }
         }
         else
@@ -223,7 +224,7 @@ public class Quest_rock : NPC
                         else { 
                         sprite("metal");
                             play(GetComponent<Bornstein_Audio>().metal);
-                        GetComponent<UnityEngine.UI.Text>().text = "That\'s some edgy shit! I can almost feel the muse making out with me.";
+                        GetComponent<Text>().text = "That\'s some edgy shit! I can almost feel the muse making out with me.";
                         }
                         nomore(false);
                         queststateplus();
@@ -244,14 +245,14 @@ public class Quest_rock : NPC
                         {
                             
                             case "piggybank":
-                                GetComponent<UnityEngine.UI.Text>().text = "Aah. Yes. Capitalism! Nothing grinds my gears more than the unfair distribution of wealth! AAAH I CAN FEEL THE RAGE!";
+                                GetComponent<Text>().text = "Aah. Yes. Capitalism! Nothing grinds my gears more than the unfair distribution of wealth! AAAH I CAN FEEL THE RAGE!";
                                 break;
                             case "TV_back":
                             case "jacket":
-                                GetComponent<UnityEngine.UI.Text>().text = "This is spot on! I could rant for hours about how stupid and pointless war is. How could anyone think that killing each other would be the solution to any problem? IT MAKES ME FURIOUS!";
+                                GetComponent<Text>().text = "This is spot on! I could rant for hours about how stupid and pointless war is. How could anyone think that killing each other would be the solution to any problem? IT MAKES ME FURIOUS!";
                                 break;
                             case "actionfigur":
-                                GetComponent<UnityEngine.UI.Text>().text = "This was burried in the garden? You know ignorant consumerism makes me angry enough on its own but littering? Don\'t these people have any appreciation for what they have? I\'M SO MAD RIGHT NOW.";
+                                GetComponent<Text>().text = "This was burried in the garden? You know ignorant consumerism makes me angry enough on its own but littering? Don\'t these people have any appreciation for what they have? I\'M SO MAD RIGHT NOW.";
                                 break;
                         }
 
@@ -268,7 +269,7 @@ public class Quest_rock : NPC
                     if (objectname == "yarn")
                     {
                         play(GetComponent<Bornstein_Audio>().Oh);
-                        GetComponent<UnityEngine.UI.Text>().text = "This is super experimental. But it oughta work. Thanks!";
+                        GetComponent<Text>().text = "This is super experimental. But it oughta work. Thanks!";
                         // Only the yarn is removed from the pocket in state 5. The items given in
                         // states 2 and 3 stay with the player.
                         emptypocket();
@@ -323,17 +324,17 @@ public class Quest_rock : NPC
                 switch (dontWant)
                 {
                     case 1:
-                        GetComponent<UnityEngine.UI.Text>().text = "I have so much. Give it to someone who needs it more than me.";
+                        GetComponent<Text>().text = "I have so much. Give it to someone who needs it more than me.";
                         play(GetComponent<Bornstein_Audio>().heh);
                         dontWant = 2;
                         break;
                     case 2:
                         play(GetComponent<Bornstein_Audio>().hm);
-                        GetComponent<UnityEngine.UI.Text>().text = "I don\'t need that right now. Use it to bring down the system!";
+                        GetComponent<Text>().text = "I don\'t need that right now. Use it to bring down the system!";
                         dontWant = 3;
                         break;
                     case 3:
-                        GetComponent<UnityEngine.UI.Text>().text = "Should I sign this for you?";
+                        GetComponent<Text>().text = "Should I sign this for you?";
                         play(GetComponent<Bornstein_Audio>().ahA);
                         dontWant = 1;
                         break;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// A second character uses progressW (queststate) for its own item quest. It reads and advances the
@@ -48,26 +49,26 @@ public class quest_wiebe : NPC
             switch (queststateR) {
                 case 6:
                     play(GetComponent<wiebeAudio>().oh);
-                    GetComponent<UnityEngine.UI.Text>().text = "Sam hasn\'t even been playing for long and I\'ve already gotten complaints from the other residents about the volume. Could you maybe ask them to turn it down a bit?";
+                    GetComponent<Text>().text = "Sam hasn\'t even been playing for long and I\'ve already gotten complaints from the other residents about the volume. Could you maybe ask them to turn it down a bit?";
                     queststateRplus();
                     nomore(false);
                     break;
                 case 7:
                     sprite("blush");
                     play(GetComponent<wiebeAudio>().laugh);
-                    GetComponent<UnityEngine.UI.Text>().text = "Me? No I\'m bad with confrontation. You\'re friends with them, right? You should talk to them!";
+                    GetComponent<Text>().text = "Me? No I\'m bad with confrontation. You\'re friends with them, right? You should talk to them!";
                     nomore(true);
                     break;
                 case 8:
                     play(GetComponent<wiebeAudio>().hmm);
-                    GetComponent<UnityEngine.UI.Text>().text = "Not be silenced, huh? You know, I\'m a musician too. So I totally get their urge to play really loudly. But there are other people living here!";
+                    GetComponent<Text>().text = "Not be silenced, huh? You know, I\'m a musician too. So I totally get their urge to play really loudly. But there are other people living here!";
                     queststateRplus();
                     nomore(false);
                     break;
                 case 9:
                     sprite("surprised");
                     play(GetComponent<wiebeAudio>().woah2);
-                    GetComponent<UnityEngine.UI.Text>().text = "Wait that's it!";
+                    GetComponent<Text>().text = "Wait that's it!";
                     queststateRplus();
                     break;
                 case 10:
@@ -83,7 +84,7 @@ public class quest_wiebe : NPC
                     }
                     else{ 
                         play(GetComponent<wiebeAudio>().yes);
-                        GetComponent<UnityEngine.UI.Text>().text = "We\'ll just form a counter band, play even louder than Sam and show them that music is about togetherness, not... alone-ness... Now all we need is some band members.";
+                        GetComponent<Text>().text = "We\'ll just form a counter band, play even louder than Sam and show them that music is about togetherness, not... alone-ness... Now all we need is some band members.";
                         nomore(true);
                     }
                     break;
@@ -104,14 +105,14 @@ public class quest_wiebe : NPC
                 default:
                     sprite("blush");
                     play(GetComponent<wiebeAudio>().shocked);
-                    GetComponent<UnityEngine.UI.Text>().text = "AAh this is so loud haha.";
+                    GetComponent<Text>().text = "AAh this is so loud haha.";
                     break;
 
             }
         }
         else if (actionfiguretalk) {
             play(GetComponent<wiebeAudio>().die);
-            GetComponent<UnityEngine.UI.Text>().text = "The only way to rescue her was passing Professor Kawashima\'s castle. The difficulty level was over 9000, but it was my destiny. Of course none of this actually happened. I wish I could connect to someone like that in real life though...";
+            GetComponent<Text>().text = "The only way to rescue her was passing Professor Kawashima\'s castle. The difficulty level was over 9000, but it was my destiny. Of course none of this actually happened. I wish I could connect to someone like that in real life though...";
             // When the action figure was the item that reached state 4, nomore is not called with
             // true, so the conversation can go on to the state 4 line.
             if (queststate != 4) {
@@ -122,7 +123,7 @@ public class quest_wiebe : NPC
         else if (hatstandtalk){
             sprite("blush");
             play(GetComponent<wiebeAudio>().sorry);
-            GetComponent<UnityEngine.UI.Text>().text = "Wait... Ms. Leon asked for it? Why didn\'t you say so in the first place? Ha... ha. She can have anything she wants as long as she doesn\'t shout at me again.";
+            GetComponent<Text>().text = "Wait... Ms. Leon asked for it? Why didn\'t you say so in the first place? Ha... ha. She can have anything she wants as long as she doesn\'t shout at me again.";
             nomore(true);
             hatstandtalk = false;
         }
@@ -130,7 +131,7 @@ public class quest_wiebe : NPC
             sprite("blush");
             play(GetComponent<wiebeAudio>().iLoveYou);
             emptypocket();
-            GetComponent<UnityEngine.UI.Text>().text = "...I am more than just a nurse to you, aren\'t I? More than just a friend even? I\'m going to quit my job so we can be together! Thank you so much " + playerName + ".";
+            GetComponent<Text>().text = "...I am more than just a nurse to you, aren\'t I? More than just a friend even? I\'m going to quit my job so we can be together! Thank you so much " + playerName + ".";
             // Clearing the flag lets the next talk fall through to the queststate switch. The
             // piggy bank gives raise progressW to 5, so that talk ends the game.
             piggbanktalk = false;
@@ -145,22 +146,22 @@ public class quest_wiebe : NPC
             {
                 case 1:
                     play(GetComponent<wiebeAudio>().hello);
-                    GetComponent<UnityEngine.UI.Text>().text = "Konichiwa " + playerName + ". How are you today?";
+                    GetComponent<Text>().text = "Konichiwa " + playerName + ". How are you today?";
                     break;
                 case 2:
                     sprite("blush");
                     play(GetComponent<wiebeAudio>().shit);
-                    GetComponent<UnityEngine.UI.Text>().text = "I always lose my stuff. I\'m such a baka.";
+                    GetComponent<Text>().text = "I always lose my stuff. I\'m such a baka.";
                     break;
                 case 3:
                     sprite("blush");
                     play(GetComponent<wiebeAudio>().senpai);
-                    GetComponent<UnityEngine.UI.Text>().text = "I didn't know we had so much in common...";
+                    GetComponent<Text>().text = "I didn't know we had so much in common...";
                     break;
                 case 4:
                     sprite("blush");
                     play(GetComponent<wiebeAudio>().thankYou2);
-                    GetComponent<UnityEngine.UI.Text>().text = "Thank you for bringing me back all my stuff. It's sad because I'll probably have to sell it so I can afford to travel to Japan one day. I love this job but it doesn't pay much.";
+                    GetComponent<Text>().text = "Thank you for bringing me back all my stuff. It's sad because I'll probably have to sell it so I can afford to travel to Japan one day. I love this job but it doesn't pay much.";
                     nomore(true);
                     break;
                 case 5:
@@ -182,14 +183,14 @@ public class quest_wiebe : NPC
         if (queststateR >= 6){
             sprite("blush");
             play(GetComponent<wiebeAudio>().sad);
-            GetComponent<UnityEngine.UI.Text>().text = "This music is stressing me out a bit. Can you show it to me later?";
+            GetComponent<Text>().text = "This music is stressing me out a bit. Can you show it to me later?";
         }
         else { 
             // Either the hatstand or the lamp grants the "yesHatstand" permit. The item is not
             // taken from the pocket.
             if (dandeQuest == 4 && (objectname == "hatstand" || objectname == "lamp")) {
             play(GetComponent<wiebeAudio>().oh3);
-            GetComponent<UnityEngine.UI.Text>().text = "Obviously you can't just take furniture outside!";
+            GetComponent<Text>().text = "Obviously you can't just take furniture outside!";
             hatstandtalk = true;
             nomore(false);
             GameObject.FindGameObjectWithTag("Player").GetComponent<dandePermit>().scarecatPermit.Add("yesHatstand");
@@ -201,7 +202,7 @@ public class quest_wiebe : NPC
                 sprite("blush");
                 emptypocket();
                 play(GetComponent<wiebeAudio>().hm2);
-                GetComponent<UnityEngine.UI.Text>().text = "I feel called out. But I guess I do forget a lot of stuff, huh? This is a very gentle reminder. I didn\'t know she could be so sensitive. I guess I misjudged her.";
+                GetComponent<Text>().text = "I feel called out. But I guess I do forget a lot of stuff, huh? This is a very gentle reminder. I didn\'t know she could be so sensitive. I guess I misjudged her.";
                 GameObject.FindGameObjectWithTag("Player").GetComponent<dandePermit>().scarecatPermit.Add("flowerWiebe");
                 }
             else{
@@ -212,7 +213,7 @@ public class quest_wiebe : NPC
             {
                 play(GetComponent<wiebeAudio>().hmhm);
                 emptypocket();
-                GetComponent<UnityEngine.UI.Text>().text = "Wow! I love this edition of multiple punches, man! It\'s about a super strong guy who trained so much he got bald! I guess I better stick to being nonathletic, my blue hair means everything to me (\'^w^).";
+                GetComponent<Text>().text = "Wow! I love this edition of multiple punches, man! It\'s about a super strong guy who trained so much he got bald! I guess I better stick to being nonathletic, my blue hair means everything to me (\'^w^).";
 
                 wiebequestplus();
                 // nomore(false) only after this give reaches state 4. Before that, the
@@ -226,7 +227,7 @@ public class quest_wiebe : NPC
                 sprite("surprised");
                 play(GetComponent<wiebeAudio>().sailormoon);
                 emptypocket();
-                GetComponent<UnityEngine.UI.Text>().text = "Impossibru! You found my waifu! I thought she was lost forever. I actually had a dream about her last night. We were having a picnic below a cherry blossom tree but suddenly a weird ninja with yellow hair and whisker marks kidnapped her.";
+                GetComponent<Text>().text = "Impossibru! You found my waifu! I thought she was lost forever. I actually had a dream about her last night. We were having a picnic below a cherry blossom tree but suddenly a weird ninja with yellow hair and whisker marks kidnapped her.";
                 nomore(false);
                 wiebequestplus();
                 // Sets up a second line for the next talk(), which clears the flag.
@@ -237,7 +238,7 @@ public class quest_wiebe : NPC
             {
                 sprite("surprised");
                 play(GetComponent<wiebeAudio>().eeeh);
-                GetComponent<UnityEngine.UI.Text>().text = "My Gameboy! I\'ve spent hundreds of hours with this thing. Not that I play at work or anything. That would be illegal. uwu";
+                GetComponent<Text>().text = "My Gameboy! I\'ve spent hundreds of hours with this thing. Not that I play at work or anything. That would be illegal. uwu";
                 emptypocket();
                 wiebequestplus();
                 if (queststate == 4) { nomore(false);}
@@ -247,7 +248,7 @@ public class quest_wiebe : NPC
                 play(GetComponent<wiebeAudio>().what);
 
 
-                GetComponent<UnityEngine.UI.Text>().text = "I... I\'m speechless. You would really pay for my trip? Accepting presents from residents would be unethical but...";
+                GetComponent<Text>().text = "I... I\'m speechless. You would really pay for my trip? Accepting presents from residents would be unethical but...";
                 nomore(false);
                 wiebequestplus();
                 piggbanktalk = true;
@@ -269,29 +270,29 @@ public class quest_wiebe : NPC
         if (objectname.Contains("_flower")) {
             play(GetComponent<wiebeAudio>().oh4);
             sprite("surprised");
-            GetComponent<UnityEngine.UI.Text>().text = "Put that back!! This flower is definitely a threat symbol...\nOr was it peace? Why can't I remember anything?\n(╯°□°）╯︵ ┻━┻";
+            GetComponent<Text>().text = "Put that back!! This flower is definitely a threat symbol...\nOr was it peace? Why can't I remember anything?\n(╯°□°）╯︵ ┻━┻";
         }
         else if (objectname.Contains("_food")) {
             play(GetComponent<wiebeAudio>().food);
-            GetComponent<UnityEngine.UI.Text>().text = "Itadakimasu.";
+            GetComponent<Text>().text = "Itadakimasu.";
         }
         else 
         switch (dontWant)
         {
             case 1:
                 sprite("blush");
-                GetComponent<UnityEngine.UI.Text>().text = "I\'m not allowed to accept presents from residents.";
+                GetComponent<Text>().text = "I\'m not allowed to accept presents from residents.";
                 play(GetComponent<wiebeAudio>().oh2);
                 dontWant = 2;
                 break;
             case 2:
-                GetComponent<UnityEngine.UI.Text>().text = "owo What\'s this?";
+                GetComponent<Text>().text = "owo What\'s this?";
                     play(GetComponent<wiebeAudio>().hmm);
                 dontWant = 3;
                 break;
             case 3:
                 sprite("blush");
-                GetComponent<UnityEngine.UI.Text>().text = "Please put that back.";
+                GetComponent<Text>().text = "Please put that back.";
                     play(GetComponent<wiebeAudio>().what2);
                 dontWant = 1;
                 break;
