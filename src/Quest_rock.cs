@@ -297,12 +297,11 @@ public class Quest_rock : NPC
     }
 
     /// <summary>
-    /// heldObject is unused here. The refusal text depends on the current state, and outside states
-    /// 2, 3 and 5 it cycles through three lines.
+    /// The refusal text depends on the current state, and outside states 2, 3 and 5 it cycles
+    /// through three lines.
     /// </summary>
     void dontWantSay()
     {
-        string heldObject = GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname;
         sprite("default");
         switch (queststateR)
         {
