@@ -19,12 +19,12 @@ public class ChangeLayerOfPlayer : MonoBehaviour
         // 9 or 11.
         if (player.y > gameObject.transform.position.y)
         {
-			other.gameObject.GetComponent<SpriteRenderer>().sortingOrder =  (gameObject.GetComponent<SpriteRenderer>().sortingOrder) - layerpull;
+			other.gameObject.GetComponent<SpriteRenderer>().sortingOrder =  gameObject.GetComponent<SpriteRenderer>().sortingOrder - layerpull;
         }
         // ab oben: unterhalb
         else
         {
-			other.gameObject.GetComponent<SpriteRenderer>().sortingOrder =  (gameObject.GetComponent<SpriteRenderer>().sortingOrder) + layerpush;
+			other.gameObject.GetComponent<SpriteRenderer>().sortingOrder =  gameObject.GetComponent<SpriteRenderer>().sortingOrder + layerpush;
         }
     }
 

@@ -28,7 +28,7 @@ public class PauseMenuAnimation : MonoBehaviour
 	}
 
 	public void deselect(){
-		  EventSystem.current.GetComponent<EventSystem>().SetSelectedGameObject(null);
+		  EventSystem.current.SetSelectedGameObject(null);
 	}
 
 	public void selectResume(){

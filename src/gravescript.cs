@@ -22,19 +22,19 @@ public class gravescript : MonoBehaviour {
         }
         else if(name.name == "kittenhills")
         {
-            (GetComponent<Text>()).text = "Here lie the remains of \n" + playerName + "\n&\nKitty Mao.\n& Mr Snuffles, Think Think,\nSnowball, Snowball 2, Snowball Jr,\nAh Tsai, Sir & Lady Meowington";
+            GetComponent<Text>().text = "Here lie the remains of \n" + playerName + "\n&\nKitty Mao.\n& Mr Snuffles, Think Think,\nSnowball, Snowball 2, Snowball Jr,\nAh Tsai, Sir & Lady Meowington";
         }
         else if(name.name == "taylor")
         {
-            (GetComponent<Text>()).text = "Here lie the remains of \n" + playerName + "\n& Taylor Taylor.\n\nThey died doing what they loved:\nEach other.";
+            GetComponent<Text>().text = "Here lie the remains of \n" + playerName + "\n& Taylor Taylor.\n\nThey died doing what they loved:\nEach other.";
         }
         else if(name.name == "dande")
         {
-            (GetComponent<Text>()).text = "Lenora Leon\n&\n" + playerName + "\n\nEven after death they keep on nurtering plants.";
+            GetComponent<Text>().text = "Lenora Leon\n&\n" + playerName + "\n\nEven after death they keep on nurtering plants.";
         }
         else if(name.name == "bornstein")
         {
-            (GetComponent<Text>()).text = "Here lie the remains of \n" + playerName + "\n& Sam DeMayo\n\nThey died as they lived:\nPretty extra.";
+            GetComponent<Text>().text = "Here lie the remains of \n" + playerName + "\n& Sam DeMayo\n\nThey died as they lived:\nPretty extra.";
         }
 	}
 
