@@ -6,8 +6,8 @@ public class catfetch_gray_script : MonoBehaviour {
     /// Becomes pickable only while the held item's name contains "_food".
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other){
-        string t = GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname;
-        if (t.Contains("_food")){
+        string objectname = GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname;
+        if (objectname.Contains("_food")){
             gameObject.tag = "interactable";
         }
     }

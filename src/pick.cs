@@ -49,15 +49,15 @@ public class pick : MonoBehaviour{
             gameObject.GetComponent<Image>().sprite = item.GetComponent<pickable>().pocketSprite != null ? item.GetComponent<pickable>().pocketSprite : item.GetComponent<SpriteRenderer>().sprite;
 
             //get my picker rectTransform variable
-            RectTransform pick = gameObject.transform.GetComponent<RectTransform>();
+            RectTransform picker = gameObject.transform.GetComponent<RectTransform>();
             //change my rect block to the size of the image, small images at double size
             Rect spriteRect = gameObject.GetComponent<Image>().sprite.rect;
             // Sprites up to 25 px on both sides are doubled; a 20x16 sprite becomes 40x32.
             if (spriteRect.width > 25f || spriteRect.height > 25f){
-                pick.sizeDelta = new Vector2(spriteRect.width, spriteRect.height);
+                picker.sizeDelta = new Vector2(spriteRect.width, spriteRect.height);
             }
             else{
-                pick.sizeDelta = new Vector2(spriteRect.width, spriteRect.height) * 2f;
+                picker.sizeDelta = new Vector2(spriteRect.width, spriteRect.height) * 2f;
             }
 
             //change the audio clip for the picked up item's noise

@@ -4,14 +4,13 @@ public class radioSwitch : MonoBehaviour
 {
     public bool switchAble;
     public bool on;
-    GameObject player;
     GameObject Music;
 
     void Awake(){
         // Creates the shared music object from Resources when no "music"-tagged object exists yet,
         // so the lookup below has something to read.
         if( GameObject.FindGameObjectWithTag("music")== null){
-            player = (GameObject)Instantiate(Resources.Load("Music"));
+            Music = (GameObject)Instantiate(Resources.Load("Music"));
         }
         // The radio starts in the remembered state, so switching rooms keeps the player's last
         // choice.
