@@ -67,7 +67,7 @@ public class NPC : MonoBehaviour
 		// cleared.
 		givenItems.given.Add(GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<pick>().objectname);
 		GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<Image>().sprite = null;
-		GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<RectTransform>().sizeDelta = new Vector2(0,0);
+		GameObject.FindGameObjectWithTag("Canvas").transform.Find("Image").GetComponent<RectTransform>().sizeDelta = Vector2.zero;
 		pick.holding = false;
 		GameObject.FindGameObjectWithTag("Canvas").transform.Find("PocketItemName").gameObject.GetComponent<Text>().text = string.Empty;
 	}
